@@ -7,11 +7,11 @@ const string logText = """{"type":"log","level":"info","payload":"agent loaded"}
 Console.WriteLine(new FridaScriptLogMessageEventArgs(logText, null, FluentLogLevel.Info, "agent loaded"));
 
 const string okText = """{"type":"send","payload":["frida:rpc",1,"ok",42]}""";
-var okPayload = JsonDocument.Parse(okText).RootElement.GetProperty("payload").EnumerateArray().ToArray();
+var okPayload = PayloadOf(okText);
 Console.WriteLine(new FridaScriptIncomingRpcOkMessageEventArgs(okText, null, okPayload, "1", okPayload[3]));
 
 const string errorText = """{"type":"send","payload":["frida:rpc",2,"error","x is not defined","ReferenceError"]}""";
-var errorPayload = JsonDocument.Parse(errorText).RootElement.GetProperty("payload").EnumerateArray().ToArray();
+var errorPayload = PayloadOf(errorText);
 var errorReply = new FridaScriptIncomingRpcErrorMessageEventArgs(
     errorText, null, errorPayload, "2", errorPayload[3].GetString(), errorPayload[4].GetString(), null, "agent.js", 7);
 Console.WriteLine(errorReply);
@@ -19,3 +19,6 @@ Console.WriteLine(FridaScriptRpcException.FromError("add", errorReply).Message);
 
 FridaSessionDetachedHandler onDetached = (_, e) => Console.WriteLine($"Session detached: {e.Reason}");
 onDetached(null, new FridaSessionDetachedEventArgs(FridaSessionDetachReason.ProcessTerminated));
+
+static JsonElement[] PayloadOf(string messageText) =>
+    JsonDocument.Parse(messageText).RootElement.GetProperty("payload").EnumerateArray().ToArray();
